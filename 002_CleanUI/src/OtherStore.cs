@@ -1,3 +1,5 @@
+using SearchCategory = Utilities.SearchIndex;
+
 namespace CleanUI
 {
 	/// <summary>

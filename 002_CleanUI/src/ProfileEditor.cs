@@ -3,11 +3,8 @@ namespace CleanUI {
     using System.ComponentModel;
     using System.Windows.Forms;
     using System.IO.IsolatedStorage;
-    using XMLUtilities;
     using Utilities;
 
-
-    using AWSUtility;
 
     /// <summary>
     /// Summary description for ProfileEditor.

@@ -329,6 +329,7 @@ namespace CleanUI
 				lblCurrentSearch.Visible	= true;
 				lblPageNumber.Visible		= true;
 				System.Collections.ArrayList asin = new System.Collections.ArrayList();
+				System.Collections.ArrayList items = new System.Collections.ArrayList();
 				int counter						= 0;
 				// The results are read by position, not by name: child 1 of the document must be
 				// the root element (child 0 is the XML declaration), and the root's child 1 must
@@ -337,6 +338,7 @@ namespace CleanUI
 				for (int i = 0; i < doc.ChildNodes[1].ChildNodes[1].ChildNodes.Count; i++) {
 					if (doc.ChildNodes[1].ChildNodes[1].ChildNodes[i].Name == "Item") {
 						counter++;
+						items.Add(doc.ChildNodes[1].ChildNodes[1].ChildNodes[i]);
 						for (int j = 0; j < doc.ChildNodes[1].ChildNodes[1].ChildNodes[i].ChildNodes.Count; j++) {
 							if (doc.ChildNodes[1].ChildNodes[1].ChildNodes[i].ChildNodes[j].Name == "ASIN") {
 								asin.Add(doc.ChildNodes[1].ChildNodes[1].ChildNodes[i].ChildNodes[j].InnerText);
@@ -347,9 +349,9 @@ namespace CleanUI
 				// Using the XMLDoc from the search result, create a new AmazonItem for each Item node.
 				for(int i = counter - 1; i >= 0; i--)
 				{
-					// This index runs over every Item element in the document. It matches the
-					// direct children counted above only while Items occurs nowhere else.
-					AmazonItem ai	= AmazonItem.CreateAmazonItem(doc.GetElementsByTagName("Item").Item(i));
+					// The i-th Item child of Items, so Item elements nested in an item's
+					// Variations are not counted.
+					AmazonItem ai	= AmazonItem.CreateAmazonItem((System.Xml.XmlNode) items[i]);
 					if (ai!=null) 
 					{
 						AmazonItemControl aic	= new AmazonItemControl(ai);
