@@ -296,7 +296,9 @@ namespace CleanUI
 			currentPageIndex		= PageIndex;
 			// This may raise SelectedIndexChanged. The guard counter in the handler keeps that
 			// from starting a second search.
+			processingIndexChange++;
 			SetCategory(AmazonCategory);
+			processingIndexChange--;
 			string resultstring	= commLink.ExecuteSearch(keyword, AmazonCategory, PageIndex);
 			DisplayResults(resultstring);
 			this.ResumeLayout();
