@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 using CleanUI;
 using Xunit;
@@ -26,6 +27,37 @@ namespace Tests
 
 			Assert.True(menu.MenuItems[4].Visible);
 			Assert.NotNull(Ui.Menu(menu.MenuItems[4], "Target"));
+			main.Dispose();
+		}
+	
+		[Fact]
+		public void OtherStoreOpensInBrowser()
+		{
+			MainScreen main = new MainScreen();
+			Ui.Menu(main.Menu.MenuItems[4], "Target").PerformClick();
+			Assert.Contains("offerid=45613", CartTests.Browsed());
+			main.Dispose();
+		}
+
+		[Fact]
+		public void SettingsDialogSavesAssociateIdForTheCommunicator()
+		{
+			ChangeSettingsDialog cancelled = new ChangeSettingsDialog();
+			cancelled.Show();
+			Ui.Find<TextBox>(cancelled, "txtAssociateId").Text = "ignored-20";
+			Ui.Find<Button>(cancelled, "btnCancel").PerformClick();
+			Assert.Equal("", CleanUI.Properties.Settings.Default.AssociateId);
+
+			ChangeSettingsDialog dialog = new ChangeSettingsDialog();
+			dialog.Show();
+			Ui.Find<TextBox>(dialog, "txtAssociateId").Text = "mytag-20";
+			Ui.Find<Button>(dialog, "btnSave").PerformClick();
+			CleanUI.Properties.Settings.Default.Reload();
+			Assert.Equal("mytag-20", CleanUI.Properties.Settings.Default.AssociateId);
+
+			MainScreen main = new MainScreen();
+			Ui.Call(main, "MainScreen_Load", main, EventArgs.Empty);
+			Assert.Equal("mytag-20", Utilities.Communicator.getInstance().m_providedID2);
 			main.Dispose();
 		}
 	}
