@@ -133,6 +133,8 @@ namespace CleanUI
 			// AmazonItemControl
 			// 
 			this.BackColor = ColorFactory.Color1;
+			this.Font = new System.Drawing.Font("Verdana", 8F);
+			this.ForeColor = System.Drawing.Color.Black;
 			this.Controls.Add(this.picItem);
 			this.Controls.Add(this.lblTitle);
 			this.Controls.Add(this.lblAuthor);
