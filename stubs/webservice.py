@@ -46,6 +46,8 @@ def money(parent, tag, cents):
 
 def offer_prices(item):
     """One price an offer: the first is the item's price, later offers a dollar more each."""
+    if item["price"] is None:
+        return []
     return [item["price"] + k * 100 for k in range(item["offers"])]
 
 
@@ -97,7 +99,7 @@ def item_element(parent, item):
         offers = sub(e, "Offers")
         sub(offers, "TotalOffers", item["offers"])
         sub(offers, "TotalOfferPages", 1 if item["offers"] else 0)
-        for k, cents in enumerate(offer_prices(item) if item["price"] is not None else []):
+        for k, cents in enumerate(offer_prices(item)):
             offer = sub(offers, "Offer")
             merchant = sub(offer, "Merchant")
             sub(merchant, "MerchantId", "M%d" % k)
@@ -203,12 +205,12 @@ def browse_node_lookup(q, root):
             sub(c, "Name", NODES[child]["name"])
 
 
-def cart_entry(cart, q, n):
+def cart_entry(q, n):
     """The item named by Item.n.ASIN or Item.n.OfferListingId, as (asin, unit price in cents)."""
     listing = q.get("Item.%d.OfferListingId" % n)
     if listing is not None:
         for item in CATALOGUE["items"]:
-            for k, cents in enumerate(offer_prices(item) if item["price"] is not None else []):
+            for k, cents in enumerate(offer_prices(item)):
                 if offer_listing_id(item["asin"], k) == listing:
                     return item["asin"], cents
         return None
@@ -219,7 +221,7 @@ def cart_entry(cart, q, n):
 
 
 def add_items(cart, q, request):
-    entry = cart_entry(cart, q, 1)
+    entry = cart_entry(q, 1)
     if entry is None:
         error(request, "AWS.ECommerceService.ItemNotEligibleForCart", "The item you specified is not eligible to be added to the cart.")
         return False

@@ -367,6 +367,7 @@ namespace CleanUI {
             this.keywordListMakerActors.HeaderText = "Actors/Actresses";
             this.keywordListMakerActors.Name = "keywordListMakerActors";
             this.keywordListMakerActors.Profile = null;
+            this.keywordListMakerActors.listChanged += new System.EventHandler(this.KeywordListChanged);
             // 
             // tabPageBooks
             // 
