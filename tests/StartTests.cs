@@ -24,6 +24,7 @@ namespace Tests
 			Assert.NotNull(Ui.Menu(friends, "Add New..."));
 			Assert.NotNull(Ui.Menu(friends, "Modify Profile..."));
 			Assert.NotNull(Ui.Menu(friends, "Delete Profile..."));
+			Assert.NotNull(Ui.Menu(friends, "E&xit"));
 
 			Assert.True(menu.MenuItems[4].Visible);
 			Assert.NotNull(Ui.Menu(menu.MenuItems[4], "Target"));

@@ -307,13 +307,15 @@ namespace CleanUI{
 				}
 
 			}
-			// Clear removed the designer's fixed entries too, so the separator and the add, modify
-			// and delete entries are put back after the profile names.
+			// Clear removed the designer's fixed entries too, so the separator, the add, modify
+			// and delete entries and the separator and Exit are put back after the profile names.
 			this.mnuFriendsFamily.MenuItems.AddRange(new MenuItem[] {
 																		 this.itemSeparator,
 																		 this.itemNewFriendFamily,
 																		 this.itemModifyFriendFamily,
-																		 this.itemDeleteFriendFamily});
+																		 this.itemDeleteFriendFamily,
+																		 this.menuItem2,
+																		 this.menuItem3});
 
 		}
 
