@@ -68,6 +68,17 @@ namespace Tests
 			Assert.Equal("", ShoppingCart.getShoppingCart().CartID);
 		}
 
+		[Fact]
+		public void RefusedFirstItemIsNotReportedAsAdded()
+		{
+			ShoppingCart.getShoppingCart().ProcessCheckout();
+			AmazonItem refused = new AmazonItem();
+			refused.Asin = "NOSUCHITEM";
+			// The error is the only message: no "Item has been added" follows it.
+			Assert.Equal(1, Ui.Answering(DialogResult.OK, () => ShoppingCart.getShoppingCart().AddToCart(refused)));
+			Assert.Equal("", ShoppingCart.getShoppingCart().PurchaseURL);
+		}
+
 		/// <summary>What the browser stand-in of stubs/ was given, once it has written it.</summary>
 		public static string Browsed()
 		{

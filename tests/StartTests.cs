@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Windows.Forms;
 using CleanUI;
 using Xunit;
@@ -26,17 +27,30 @@ namespace Tests
 			Assert.NotNull(Ui.Menu(friends, "Delete Profile..."));
 			Assert.NotNull(Ui.Menu(friends, "E&xit"));
 
+			// The store list is the downloaded one.
 			Assert.True(menu.MenuItems[4].Visible);
-			Assert.NotNull(Ui.Menu(menu.MenuItems[4], "Target"));
+			Assert.NotNull(Ui.Menu(menu.MenuItems[4], "Example Books"));
+			Assert.Null(Ui.Menu(menu.MenuItems[4], "Target"));
 			main.Dispose();
+
+			// Offline the window still opens, with the built-in store list.
+			IWebProxy proxy = WebRequest.DefaultWebProxy;
+			WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
+			try {
+				MainScreen offline = new MainScreen();
+				Assert.NotNull(Ui.Menu(offline.Menu.MenuItems[4], "Target"));
+				offline.Dispose();
+			} finally {
+				WebRequest.DefaultWebProxy = proxy;
+			}
 		}
 	
 		[Fact]
 		public void OtherStoreOpensInBrowser()
 		{
 			MainScreen main = new MainScreen();
-			Ui.Menu(main.Menu.MenuItems[4], "Target").PerformClick();
-			Assert.Contains("offerid=45613", CartTests.Browsed());
+			Ui.Menu(main.Menu.MenuItems[4], "Example Music").PerformClick();
+			Assert.Contains("http://stores.example/music", CartTests.Browsed());
 			main.Dispose();
 		}
 

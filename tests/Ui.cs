@@ -58,15 +58,17 @@ namespace Tests
 
 		/// <summary>
 		/// Answers each message box that the action shows with the given button, from a timer
-		/// that runs inside the message box's own loop.
+		/// that runs inside the message box's own loop. Returns how many boxes were answered.
 		/// </summary>
-		public static void Answering(DialogResult answer, Action action)
+		public static int Answering(DialogResult answer, Action action)
 		{
+			int answered = 0;
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
 			timer.Interval = 200;
 			timer.Tick += delegate {
 				foreach (Form f in Application.OpenForms) {
 					if (!f.Modal) continue;
+					answered++;
 					foreach (Control c in f.Controls) {
 						Button b = c as Button;
 						if (b != null && b.Text == answer.ToString()) { b.PerformClick(); return; }
@@ -77,6 +79,7 @@ namespace Tests
 			};
 			timer.Start();
 			try { action(); } finally { timer.Stop(); timer.Dispose(); }
+			return answered;
 		}
 	}
 }

@@ -36,14 +36,16 @@ namespace Utilities
 		public void ProcessRequest() {
 			i_response = Communicator.getInstance().ExecuteAwsRequest(Request);
 			
-			// Timer removes the request from the request cache every so often
+			// Timer removes the request from the request cache once, and is then disposed
 			System.Timers.Timer timer = new System.Timers.Timer(300000);
+			timer.AutoReset = false;
 			timer.Elapsed += new System.Timers.ElapsedEventHandler(removeTimer_Elapsed);
 			timer.Start();
 		}
 		
 		private void removeTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e){
 			Communicator.getInstance().RemoveRequestFromCache(Request);
+			((System.Timers.Timer)sender).Dispose();
 		}
 	}
 }

@@ -147,9 +147,8 @@ namespace Utilities
 				
 			XmlNode xmlnodeRating = xmldoc.GetElementsByTagName("AverageRating").Item(0);
 			if (xmlnodeRating != null) {
-				// Parsed with the current culture; a reply using '.' may fail under cultures with
-				// a comma decimal separator.
-				ai.Rating = double.Parse(xmlnodeRating.InnerText);
+				// The reply writes the rating with a '.', so it is parsed with the invariant culture.
+				ai.Rating = double.Parse(xmlnodeRating.InnerText, System.Globalization.CultureInfo.InvariantCulture);
 			}
 			
 			XmlNode xmlnodeLargeImage = xmldoc.GetElementsByTagName("LargeImage").Item(0);
@@ -301,8 +300,12 @@ namespace Utilities
 					XmlNode xmlnode4 = xd.GetElementsByTagName("OfferListingId").Item(
 				      	0);	
 					
+					if (xmlnode3 == null)
+						return null;
+					
 					ai.FormattedPrice = xmlnode3.InnerText;
-					ai.OfferID = xmlnode4.InnerText;
+					if (xmlnode4 != null)
+						ai.OfferID = xmlnode4.InnerText;
 				}
 			} else {
 				XmlNode xmlnode = xd.GetElementsByTagName("FormattedPrice").Item(

@@ -434,9 +434,9 @@ namespace Utilities
 		{
 			string request;
 			if(amazonItem.OfferID == null)
-				request = this.BaseUrl.ToString() + "&AssociateTag=" + AssociateID + "&Operation=CartAdd&ReponseGroup=Request,Cart&CartId=" + CartID + "&HMAC=" + HMAC + "&Item.1.ASIN=" + amazonItem.Asin + "&Item.1.Quantity=1";
+				request = this.BaseUrl.ToString() + "&AssociateTag=" + AssociateID + "&Operation=CartAdd&ResponseGroup=Request,Cart&CartId=" + CartID + "&HMAC=" + HMAC + "&Item.1.ASIN=" + amazonItem.Asin + "&Item.1.Quantity=1";
 			else
-				request = this.BaseUrl.ToString() + "&AssociateTag=" + AssociateID + "&Operation=CartAdd&ReponseGroup=Request,Cart&CartId=" + CartID + "&HMAC=" + HMAC + "&Item.1.OfferListingId=" + amazonItem.OfferID + "&Item.1.Quantity=1";
+				request = this.BaseUrl.ToString() + "&AssociateTag=" + AssociateID + "&Operation=CartAdd&ResponseGroup=Request,Cart&CartId=" + CartID + "&HMAC=" + HMAC + "&Item.1.OfferListingId=" + amazonItem.OfferID + "&Item.1.Quantity=1";
 
 			string strReturn = ExecuteAwsRequest(request, false);
 			return strReturn;			
@@ -529,10 +529,11 @@ namespace Utilities
 				// is not thread-safe across the prefetch threads.
 				while(nextAllowed > DateTime.Now){;}
 				nextAllowed = DateTime.Now.AddSeconds(1);
-				WebResponse res = req.GetResponse();
-				StreamReader sr = new StreamReader(res.GetResponseStream());
-				returnValue = sr.ReadToEnd();
-				res.Close();
+				// The response is closed even when reading it throws.
+				using(WebResponse res = req.GetResponse()){
+					StreamReader sr = new StreamReader(res.GetResponseStream());
+					returnValue = sr.ReadToEnd();
+				}
 				if(request_result.Contains(request)){
 					request_result[request]= returnValue;
 				}else{

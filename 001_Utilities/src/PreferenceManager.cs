@@ -78,20 +78,25 @@ namespace Utilities
 	        String[] files = iso.GetFileNames(fileName);
 
 	            try {
-					// OpenOrCreate means this read can also create the file as a side effect.
-					IsolatedStorageFileStream isofilestream = new IsolatedStorageFileStream(fileName, FileMode.OpenOrCreate, iso);
-					StreamReader reader = new StreamReader(isofilestream);
+					// OpenOrCreate means this read can also create the file as a side effect. The
+					// file and the store are closed on every path, also when the read throws.
+					using(IsolatedStorageFileStream isofilestream = new IsolatedStorageFileStream(fileName, FileMode.OpenOrCreate, iso)) {
+						StreamReader reader = new StreamReader(isofilestream);
 
-					// Read back the value from the file
-					string strvalue = reader.ReadToEnd();
+						// Read back the value from the file
+						string strvalue = reader.ReadToEnd();
 
-					reader.Close();
-					isofilestream.Close();
+						reader.Close();
+						isofilestream.Close();
 
-					return strvalue;
+						return strvalue;
+					}
 	            }
 	            catch {
 	                throw; 
+	            }
+	            finally {
+	                iso.Close();
 	            }
         }
 	

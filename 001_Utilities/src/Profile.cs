@@ -45,7 +45,7 @@ namespace Utilities
 			set {i_EmailAddress = value;}
 		}
 
-		string i_FirstName;
+		string i_FirstName = "";
 		string i_EmailAddress;
 		string i_ProfileName;
 		string i_LastName = "default";
@@ -79,24 +79,23 @@ namespace Utilities
 		//Loads the profile using an XML document.  The filestream is opened and closed in this function.
 		private void LoadProfileXml()
 		{
-			// The file opened here is i_ProfileName, while SaveProfile and RemoveProfile use
-			// FileName with spaces replaced by underscores. A profile name containing spaces
-			// therefore saves to a file that is not loaded back.
+			// The file opened here is FileName, the same name that SaveProfile and RemoveProfile
+			// use, with spaces replaced by underscores.
 			try
 			{
-					//Gets the isoatedstorage object; which is handled by the
-				//preference manager
-				IsolatedStorageFile isoStore = PreferenceManager.getPreferenceManager().IsolatedStorage;
-   
-				//opens the file using the name
-				IsolatedStorageFileStream isoStream =
-					new IsolatedStorageFileStream(i_ProfileName, FileMode.Open, isoStore);
-
-				//Sets the xml document to the stream
 				XmlDocument doc = new XmlDocument();
-				XmlTextReader read = new XmlTextReader(isoStream);
-				doc.Load(read);
-				read.Close();
+					//Gets the isoatedstorage object; which is handled by the
+				//preference manager. The store and the file are closed even when loading throws.
+				using(IsolatedStorageFile isoStore = PreferenceManager.getPreferenceManager().IsolatedStorage)
+				//opens the file using the name
+				using(IsolatedStorageFileStream isoStream =
+					new IsolatedStorageFileStream(FileName, FileMode.Open, isoStore))
+				{
+					//Sets the xml document to the stream
+					XmlTextReader read = new XmlTextReader(isoStream);
+					doc.Load(read);
+					read.Close();
+				}
 
 				//gets the last name
 				this.LastName = doc.SelectSingleNode("*/LastName").InnerText;
@@ -104,9 +103,8 @@ namespace Utilities
 				//if the child's node count is 0, then the birthday is empty.
 				if(doc.SelectSingleNode("*/BirthDate").ChildNodes.Count > 0)
 				{
-					// Parsed with the current culture, which matches how SaveProfile writes it
-					// only if the UI culture and the current culture agree.
-					this.DateOfBirth = DateTime.Parse(doc.SelectSingleNode("*/BirthDate").InnerText);
+					// Parsed with the invariant culture, the one SaveProfile writes it in.
+					this.DateOfBirth = DateTime.Parse(doc.SelectSingleNode("*/BirthDate").InnerText, CultureInfo.InvariantCulture);
 				}
 				else
 				{
@@ -118,9 +116,9 @@ namespace Utilities
 				XmlNode searches = doc.SelectSingleNode("*/MySearches");
 				foreach(XmlNode search in searches.ChildNodes)
 				{
-					// Each child element name of MySearches is a category, and each grandchild
-					// holds one keyword.
-					string category = search.Name;
+					// Each child element name of MySearches is a category, encoded by SaveProfile
+					// as an XML name, and each grandchild holds one keyword.
+					string category = XmlConvert.DecodeName(search.Name);
 					foreach(XmlNode keyword in search.ChildNodes)
 					{
 						this.AddSearch(category, keyword.InnerText);
@@ -211,18 +209,17 @@ namespace Utilities
 				sb.Append("<LastName>" + SecurityElement.Escape(this.LastName.Trim()) + "</LastName>");
 				sb.Append("<FirstName>" + SecurityElement.Escape(this.FirstName.Trim()) + "</FirstName>");
 				sb.Append("<LastSaved>" + i_LastSaved.ToString(CultureInfo.InvariantCulture) + "</LastSaved>");
-				// BirthDate is written in the current UI culture while LastSaved uses the
-				// invariant culture.
-				sb.Append("<BirthDate>" + this.DateOfBirth.ToString(CultureInfo.CurrentUICulture) + "</BirthDate>");
+				// BirthDate, like LastSaved, is written in the invariant culture.
+				sb.Append("<BirthDate>" + this.DateOfBirth.ToString(CultureInfo.InvariantCulture) + "</BirthDate>");
 				sb.Append("<Email>" + SecurityElement.Escape(this.EmailAddress) + "</Email>");
 				sb.Append("<MySearches>");
 
 				IDictionaryEnumerator enumerator = this.m_Searches.GetEnumerator();
 				while(enumerator.MoveNext())
 				{
-					string category = enumerator.Key as string;
-					// Category names are written as element names without escaping, so they must
-					// be valid XML names for the file to load again.
+					// Category names are written as element names, encoded so that one with a
+					// space or another character not allowed in a name still loads again.
+					string category = XmlConvert.EncodeName(enumerator.Key as string);
 					sb.Append("<" + category + ">");
 					ArrayList keywords = enumerator.Value as ArrayList;
 					for(int i=0; i<keywords.Count; i++)
@@ -251,9 +248,10 @@ namespace Utilities
 			{
 				//Gets the isoatedstorage object; which is handled by the
 				//preference manager
-				IsolatedStorageFile isoStore = PreferenceManager.getPreferenceManager().IsolatedStorage;
-   
-				isoStore.DeleteFile(this.FileName);
+				using(IsolatedStorageFile isoStore = PreferenceManager.getPreferenceManager().IsolatedStorage)
+				{
+					isoStore.DeleteFile(this.FileName);
+				}
 			}
 			catch(System.IO.IsolatedStorage.IsolatedStorageException e)
 			{

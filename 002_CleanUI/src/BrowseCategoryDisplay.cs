@@ -113,9 +113,6 @@ namespace CleanUI
       lbl.Font=new System.Drawing.Font("Verdana", 9F);
 
       lbl.Top=currentTop;
-      // Labels stack downward with a 3 pixel gap; currentTop starts at 20 to clear the group box
-      // caption.
-      currentTop=lbl.Bottom+3;
       lbl.MouseEnter+=new EventHandler(LocalMouseEnter);
       lbl.MouseLeave+=new EventHandler(LocalMouseLeave);
       lbl.Click+=new EventHandler(lbl_Click);
@@ -124,6 +121,9 @@ namespace CleanUI
       //adjust overall height
       if (!labelList.Contains(category)) //if category does not exist yet
       {
+        // Labels stack downward with a 3 pixel gap; currentTop starts at 20 to clear the group
+        // box caption. Only a label that is added moves it on.
+        currentTop=lbl.Bottom+3;
         // The control only grows, never shrinks; it stays at least currentTop+2 tall so the last
         // label fits.
         if(currentTop > this.Height)

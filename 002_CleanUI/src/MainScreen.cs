@@ -81,7 +81,8 @@ namespace CleanUI{
 
     /// <summary>
     /// Maps "ParentCaption:ChildCaption" to a browse node id. The captions are the translated menu
-    /// texts, so browseItem_Click can rebuild the key from the clicked item and its parent.
+    /// texts, so browseItem_Click can rebuild the key of a clicked entry's parent from the
+    /// parent and grandparent captions.
     /// </summary>
     private Hashtable browsenodes = new Hashtable();
     /// <summary>
@@ -232,10 +233,12 @@ namespace CleanUI{
 			SetMode(PROFILESHOPPING);
 		}
 		/// <summary>
-		/// Opens a detail view for an item chosen in the shopping panel. Any earlier detail-view
-		/// reference is dropped, and a new view is built for the current profile.
+		/// Opens a detail view for an item chosen in the shopping panel. Any earlier detail view
+		/// is disposed, which takes it out of Controls, and a new view is built for the current
+		/// profile.
 		/// </summary>
 		private void currentProfileShopping_MoreDetailsClicked(AmazonItem item){
+         if(this.currentProduct != null) this.currentProduct.Dispose();
          this.currentProduct = null;
 			this.currentProduct = new DetailedProductDisplay(currentProfile, item);
         
@@ -331,9 +334,16 @@ namespace CleanUI{
 			string url;
 			url = "http://stores.example/AffiliateStoreList.xml";
 			HttpWebRequest req = (HttpWebRequest)WebRequest.Create(@url);
-			WebResponse resp = req.GetResponse();
-			Stream respStream = resp.GetResponseStream();
-			StreamReader sr = new StreamReader(respStream);
+			// The downloaded list replaces the built-in one below. When it cannot be fetched, as
+			// offline, the built-in list is used.
+			string downloaded = null;
+			try{
+				using(WebResponse resp = req.GetResponse()){
+					Stream respStream = resp.GetResponseStream();
+					StreamReader sr = new StreamReader(respStream);
+					downloaded = sr.ReadToEnd();
+				}
+			}catch(Exception){}
 			
 			// Each store element needs both a name and a url attribute, and store names must be
 			// unique (see the loop below).
@@ -390,6 +400,7 @@ namespace CleanUI{
 				"<store name=\"Overstock.com\" url=\"http://click.linksynergy.com/fs-bin/click?id=YOUR_AFFILIATE_ID&offerid=38028.10000005&type=3&subid=0\" />" +
                 "<store name=\"J and R Computer/Music World\" url=\"http://click.linksynergy.com/fs-bin/stat?id=YOUR_AFFILIATE_ID&offerid=97434&type=3&subid=0\" />" +
                 "</stores>";
+			if(downloaded != null) xml = downloaded;
 				
 			XmlDocument storeXml = new XmlDocument();
 			// First we'll replace all instances of & with &amp;  since Linkshare feels the & is not necessary
@@ -719,12 +730,14 @@ namespace CleanUI{
 
 		/// <summary>
 		/// SetMode runs before the reference is dropped, because it hides the detail view through
-		/// currentProduct and could not do so once the field is null. Afterwards, the null tells
-		/// browseItem_Click there is no detail view to update.
+		/// currentProduct and could not do so once the field is null. The view is then removed and
+		/// disposed, and the null tells browseItem_Click there is no detail view to update.
 		/// </summary>
 		private void currentProduct_ReturnToResults(object sender, EventArgs e){
 			Cursor.Current = Cursors.WaitCursor;
 			SetMode(PROFILESHOPPING);
+			this.Controls.Remove(currentProduct);
+			currentProduct.Dispose();
 			currentProduct = null;
 			Cursor.Current = Cursors.Default;
 		}
@@ -898,8 +911,8 @@ namespace CleanUI{
 			return retVal;
 		}
 		/// <summary>
-		/// German captions keyed by search-index name. Unknown input is returned as given. Only the
-		/// English table rewrites &amp;, so it is kept here.
+		/// German captions keyed by search-index name. Unknown input is returned as given. After the
+		/// lookup, every &amp; becomes "und", as the English table makes it "and".
 		/// </summary>
 		private string Translate_DE(string input){
 			string retVal = input;
@@ -964,6 +977,9 @@ namespace CleanUI{
 				default:
 					break;
 			}
+			// Menu text reads & as a mnemonic marker, so "Küche & Haushalt" is shown as
+			// "Küche und Haushalt", which is also what goes into the browsenodes keys.
+			retVal = retVal.Replace("&","und");
 			return retVal;
 		}
 		/// <summary>
@@ -2492,8 +2508,6 @@ namespace CleanUI{
 		private void browseItem_Click(object sender, EventArgs e){
 			this.SuspendLayout();
 			Cursor.Current = Cursors.WaitCursor;
-			string searchCategory;
-			
 			BrowseMenuItem itemClicked = (BrowseMenuItem)sender;
 			// The cast holds for every entry added by AddBrowseItem, because their parents are
 			// BrowseMenuItems. Top-level categories sit under a plain MenuItem and have no Click
@@ -2503,15 +2517,11 @@ namespace CleanUI{
 			BrowseNodeItem bni = new BrowseNodeItem();
 			// The description is the menu caption, in its translated form.
 			bni.BrowseNodeDescription = ((MenuItem)sender).Text;
-			// This is overly complex due to the access method we were forced to use -- it uses the parent
-			// as the top level identifier.
-			searchCategory = ((BrowseMenuItem)itemClicked.Parent).Text + ":"+bni.BrowseNodeDescription;
 			
-			// Unboxing a missing Hashtable entry throws NullReferenceException, so every clickable
-			// entry must have been registered through AddBrowseItem under its current parent's
-			// caption. Example: in the US table, Books > Arts and Photography builds the key
-			// "Books:Arts and Photography", which holds 1.
-			int browseID = (int) this.browsenodes[searchCategory];
+			// Each entry carries its own id, set by AddBrowseItem, so two entries with the same
+			// caption under one parent still browse their own nodes. Example: in the US table,
+			// Books > Arts and Photography holds 1.
+			int browseID = itemClicked.CategoryID;
 			bni.BrowseNodeIndex = browseID;
 			// SearchIndex was inherited from the top-level category when the entry was added.
 			bni.SearchIndex = itemClicked.SearchIndex;
@@ -2520,17 +2530,18 @@ namespace CleanUI{
 			BrowseNodeItem bni2 = new BrowseNodeItem();
 			bni2.BrowseNodeDescription = miParent.Text;
 			string parentSearchCategory;
+			int parentBrowseID;
 			// Parents created by AddBrowseItem have Depth 1 and are themselves registered under
 			// the grandparent's caption. Top-level categories get no Depth in this file and have
-			// no key of their own, so the clicked entry's key stands in and both records carry the
-			// same id. Example: for "Books:Arts and Photography" both records get 1.
+			// no key of their own, so the clicked entry stands in and both records carry its id.
+			// Example: for Books > Arts and Photography both records get 1.
 			if(miParent.Depth > 0){
 				parentSearchCategory = ((BrowseMenuItem)miParent.Parent).Text +":"+miParent.Text;
+				parentBrowseID = (int) this.browsenodes[parentSearchCategory];
 			}else{
-				parentSearchCategory = searchCategory; 
+				parentBrowseID = browseID; 
 			}
 			
-			int parentBrowseID = (int) this.browsenodes[parentSearchCategory];
 			bni2.BrowseNodeIndex = parentBrowseID;
 			bni2.SearchIndex = itemClicked.SearchIndex;
 			
@@ -2546,7 +2557,7 @@ namespace CleanUI{
 			// A detail view that is still alive has its browse list moved to the parent node of
 			// the new selection.
 			if(currentProduct != null){
-                this.currentProduct.DisplayBrowseItems((int)this.browsenodes[parentSearchCategory],
+                this.currentProduct.DisplayBrowseItems(parentBrowseID,
 					miParent.Text);
 			}
 			this.ResumeLayout();
@@ -2566,11 +2577,12 @@ namespace CleanUI{
 
 		/// <summary>
 		/// Replaces the current detail view with one for the related item. The old view is removed
-		/// from Controls before the new one is added.
+		/// from Controls and disposed before the new one is added.
 		/// </summary>
 		private void currentProduct_RelatedItemsClicked(AmazonItem item){
 			Cursor.Current = Cursors.WaitCursor;
 			this.Controls.Remove(this.currentProduct);
+			this.currentProduct.Dispose();
 			this.currentProduct = null;
 			this.currentProduct = new DetailedProductDisplay(currentProfile, item);
 			// MainBCD was stored when the first detail view opened. This handler is wired only on

@@ -56,12 +56,16 @@ namespace CleanUI {
             }
             profile.FirstName= this.textBoxFName.Text.Trim();
             profile.LastName= this.textBoxLName.Text.Trim();
-            // Date of birth is only updated when all three boxes are filled. Int32.Parse throws on
-            // non-numeric text, and the DateTime constructor throws on out-of-range parts such as
-            // month 13.
+            // Date of birth is only updated when all three boxes are filled. Non-numeric text or
+            // out-of-range parts such as month 13 leave it unchanged and are reported; the rest of
+            // the profile is still saved.
             if(tbMonth.Text.Length >0 && tbDay.Text.Length >0 && tbYear.Text.Length >0) {
-                System.DateTime dt= new System.DateTime(Int32.Parse(tbYear.Text), Int32.Parse(tbMonth.Text),Int32.Parse(tbDay.Text));
-                profile.DateOfBirth= dt;
+                try {
+                    System.DateTime dt= new System.DateTime(Int32.Parse(tbYear.Text), Int32.Parse(tbMonth.Text),Int32.Parse(tbDay.Text));
+                    profile.DateOfBirth= dt;
+                } catch(SystemException) {
+                    MessageBox.Show("The date of birth is not a valid date, so it was not saved.");
+                }
             }
             profile.EmailAddress= this.textBoxEmail.Text;
             profile.SaveProfile();

@@ -35,13 +35,13 @@ namespace CleanUI
 		{
 			add
 			{
-				// The handler is wrapped in a new delegate of the same type. Removal works because
-				// delegates with the same target and method compare equal.
-				moreDetailsHandler += new ASINHandler (value);
+				// The handler itself is stored, so removing an equal delegate (same target and
+				// method) takes it out again.
+				moreDetailsHandler += value;
 			}
 			remove
 			{
-				moreDetailsHandler -= new ASINHandler (value);
+				moreDetailsHandler -= value;
 			}
 		}
 
@@ -185,6 +185,9 @@ namespace CleanUI
 		private void SearchClicked(object sender, EventArgs args)
 		{
 			this.SuspendLayout();
+			// A keyword click is a keyword search, so browse mode ends here; else the combo box
+			// handler below would not search.
+			SetBrowseNodeMode(false);
 			lblNext.Visible = false;
 			lblPrev.Visible = false;
 			lblCurrentSearch.Text = "";
@@ -289,6 +292,10 @@ namespace CleanUI
 			BCD					= new BrowseCategoryDisplay(AmazonCategory);
 			lblCurrentSearch.Text	= keyword;
 			lblPageNumber.Text		= "[Page " + PageIndex.ToString() + "]";
+			// The old result entries are disposed; lblNoResults is kept for reuse.
+			for (int i = pnlItemList.Controls.Count - 1; i >= 0; i--) {
+				if (pnlItemList.Controls[i] != lblNoResults) pnlItemList.Controls[i].Dispose();
+			}
 			pnlItemList.Controls.Clear();
 			Communicator commLink	= Communicator.getInstance();
 			currentKeyword			= keyword;
@@ -323,9 +330,9 @@ namespace CleanUI
 				if (currentPageIndex == 1)	lblPrev.Visible = false;
 				else						lblPrev.Visible = true;
 
-				// This assumes 10 items per page. For example, on page 3 with 25 total results, 30
-				// > 25, so Next is hidden. With 31 results it stays visible.
-				if ((currentPageIndex * 10) > totalresults)	lblNext.Visible = false;
+				// This assumes 10 items per page. For example, on page 3 with 25 or 30 total results,
+				// 30 >= 25 and 30 >= 30, so Next is hidden. With 31 results it stays visible.
+				if ((currentPageIndex * 10) >= totalresults)	lblNext.Visible = false;
 				else											lblNext.Visible = true;
 
 				lblCurrentSearch.Visible	= true;
@@ -715,18 +722,21 @@ namespace CleanUI
 
 		private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// This must be decremented on every path. If a search throws past this point, the
-			// count stays above 1 and later user selections are ignored.
+			// This is decremented on every path, also when a search throws, so later user
+			// selections are not ignored.
 			processingIndexChange++;
-			string searchIndex = GetCategory(comboBox1.Text);
+			try {
+				string searchIndex = GetCategory(comboBox1.Text);
 
-			// ExecuteSearch calls SetCategory, which sets SelectedItem and raises this event again
-			// from inside the first call. The nested call sees a count of 2 and does not search
-			// again. In browse mode a selection change never starts a search.
-			if (processingIndexChange == 1 && !browsemode) { //actually only change focus if our code isn't changing the combo box value
-				ExecuteSearch(currentKeyword, searchIndex);
+				// ExecuteSearch calls SetCategory, which sets SelectedItem and raises this event again
+				// from inside the first call. The nested call sees a count of 2 and does not search
+				// again. In browse mode a selection change never starts a search.
+				if (processingIndexChange == 1 && !browsemode) { //actually only change focus if our code isn't changing the combo box value
+					ExecuteSearch(currentKeyword, searchIndex);
+				}
+			} finally {
+				processingIndexChange--;
 			}
-			processingIndexChange--;
 		}
 		#endregion
 		private void ap_Closed(object sender, EventArgs e)
@@ -774,6 +784,10 @@ namespace CleanUI
 			currentAmazonCategory	= bni.SearchIndex;
 			lblCurrentSearch.Text	= bni.BrowseNodeDescription;
 			lblPageNumber.Text		= "[Page " + PageIndex.ToString() + "]";
+			// The old result entries are disposed; lblNoResults is kept for reuse.
+			for (int i = pnlItemList.Controls.Count - 1; i >= 0; i--) {
+				if (pnlItemList.Controls[i] != lblNoResults) pnlItemList.Controls[i].Dispose();
+			}
 			pnlItemList.Controls.Clear();
 			// The combo box follows the starting node's index, not the current node's.
 			SetCategory(basebni.SearchIndex);

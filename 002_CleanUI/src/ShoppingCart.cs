@@ -148,6 +148,7 @@ namespace CleanUI
 					if(xdReturn.GetElementsByTagName("PurchaseURL").Count==0)
 					{
 						MessageBox.Show("An error occured adding this item to your cart.");
+						return;
 					}
 					else
 					{
@@ -158,6 +159,7 @@ namespace CleanUI
 				catch (Exception e)
 				{
 					MessageBox.Show("An error occured\n ("+e.Message+")\n"+e.StackTrace+".");
+					return;
 				}
 			
 				

@@ -324,6 +324,7 @@ namespace CleanUI
 			// end it early, and null becomes an empty string.
 			PROCESS.StartInfo.Arguments = "\"" + (i_purchaseURL ?? "").Replace("\"", "%22") + "\"";
 			PROCESS.Start();			
+			PROCESS.Dispose();
 			// The browser is started before the saved IDs are cleared; the remote cart itself is
 			// not contacted.
 			ShoppingCart.getShoppingCart().ProcessCheckout();
@@ -370,6 +371,8 @@ namespace CleanUI
 		private void ClearCart()
 		{
 			ShoppingCart.getShoppingCart().ClearCart();
+			// The removed lines are disposed, so their handles and fonts do not pile up.
+			for(int i=panel1.Controls.Count-1; i>=0; i--) panel1.Controls[i].Dispose();
 			panel1.Controls.Clear();
 			LoadCart();
 		}
@@ -409,6 +412,7 @@ namespace CleanUI
 				 // The panel is rebuilt only after the remote change succeeds. On failure the
 				 // current list stays and the exception is rethrown.
 				 com.ModifyCart(i_CartID, i_HMAC, i_AssociateID, modList);
+				for(int i=panel1.Controls.Count-1; i>=0; i--) panel1.Controls[i].Dispose();
 				panel1.Controls.Clear();
 				LoadCart();
 			}
