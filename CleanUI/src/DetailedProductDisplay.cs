@@ -38,11 +38,6 @@ namespace CleanUI
 
 		private AmazonItem i_item;
 
-		public DetailedProductDisplay()
-		{
-			InitializeComponent();
-		}
-
 		public DetailedProductDisplay(Profile profile, AmazonItem item)
 		{
 			InitializeComponent();

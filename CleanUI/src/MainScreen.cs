@@ -41,7 +41,7 @@ namespace CleanUI{
     private MenuItem itemSeparator;
     /// <summary>
     /// Maps store name to link. It stays null when other stores are disabled, and then no store
-    /// items exist to call tmp_Click.
+    /// items exist to call store_Click.
     /// </summary>
     private SortedList storeList;
     private string m_CurrentSearchCategory;
@@ -51,10 +51,10 @@ namespace CleanUI{
     }
     private SplashScreen mySplash;
     private ProfileShopping currentProfileShopping;
-    private MenuItem menuItem2;
-    private MenuItem menuItem3;
-    private MenuItem menuItem4;
-    private MenuItem menuItem5;
+    private MenuItem itemExitSeparator;
+    private MenuItem itemExit;
+    private MenuItem mnuSearch;
+    private MenuItem itemSearchOtherItems;
     private DetailedProductDisplay currentProduct;
     private MenuItem menuItemBrowse;
     /// <summary>
@@ -63,15 +63,15 @@ namespace CleanUI{
     /// </summary>
     private SortedList profileList;
     private MenuItem menuItemOtherStores;
-    private MenuItem menuItem1;
+    private MenuItem itemSearchSeparator;
     /// <summary>
     /// The same display-name to file-name mapping as profileList, but unsorted. A later file with
     /// the same display name overwrites the earlier one.
     /// </summary>
     private Hashtable profiles;
-    private MenuItem menuItem6;
-    private MenuItem menuItem7;
-    private MenuItem menuItem8;
+    private MenuItem mnuHelp;
+    private MenuItem itemChangeSettings;
+    private MenuItem itemAbout;
     private bool enableOtherStores;
     /// <summary>
     /// Holds the SearchHistoryItem menu items themselves, oldest first. The Search menu shows these
@@ -141,7 +141,6 @@ namespace CleanUI{
 			// profileList and profiles must already exist here, because PopulateProfiles writes
 			// into both.
 			this.PopulateFormMenus();
-			this.currentProduct = new DetailedProductDisplay();
 			// Null means no detail view exists. SetMode and browseItem_Click test for this.
 			// SetMode(PRODUCTDETAIL) must not be called until a detail view has been built, since
 			// that branch uses the field without a check.
@@ -222,7 +221,6 @@ namespace CleanUI{
 			// The previous shopping panel is taken out of Controls before its replacement is
 			// added, so only the new panel remains docked.
 			if(currentProfileShopping!=null) this.Controls.Remove(currentProfileShopping);
-			this.currentProfileShopping = null;
 			this.currentProfileShopping = new ProfileShopping(currentProfile);
 			this.currentProfileShopping.Dock = DockStyle.Fill;
        		this.currentProfileShopping.MoreDetailsClicked +=
@@ -239,7 +237,6 @@ namespace CleanUI{
 		/// </summary>
 		private void currentProfileShopping_MoreDetailsClicked(AmazonItem item){
          if(this.currentProduct != null) this.currentProduct.Dispose();
-         this.currentProduct = null;
 			this.currentProduct = new DetailedProductDisplay(currentProfile, item);
         
  			this.MainBCD = this.currentProfileShopping.BCD; // Save the BCD for later restoration...
@@ -317,8 +314,8 @@ namespace CleanUI{
 																		 this.itemNewFriendFamily,
 																		 this.itemModifyFriendFamily,
 																		 this.itemDeleteFriendFamily,
-																		 this.menuItem2,
-																		 this.menuItem3});
+																		 this.itemExitSeparator,
+																		 this.itemExit});
 
 		}
 
@@ -331,9 +328,8 @@ namespace CleanUI{
 		/// </summary>
 		private void PopulateOtherStores(){
 			// First Try to retrieve the XML File..
-			string url;
-			url = "http://stores.example/AffiliateStoreList.xml";
-			HttpWebRequest req = (HttpWebRequest)WebRequest.Create(@url);
+			string url = "http://stores.example/AffiliateStoreList.xml";
+			WebRequest req = WebRequest.Create(url);
 			// The downloaded list replaces the built-in one below. When it cannot be fetched, as
 			// offline, the built-in list is used.
 			string downloaded = null;
@@ -431,9 +427,9 @@ namespace CleanUI{
 			// name, whatever order the XML uses.
 			foreach(DictionaryEntry de in this.storeList){
 				item = new MenuItem((string)de.Key);
-				// tmp_Click finds the link again by the item's text, so the text must stay equal
+				// store_Click finds the link again by the item's text, so the text must stay equal
 				// to the storeList key.
-				item.Click += new EventHandler(this.tmp_Click);
+				item.Click += new EventHandler(this.store_Click);
 				this.menuItemOtherStores.MenuItems.Add(item);
 			}
 		}
@@ -483,17 +479,17 @@ namespace CleanUI{
 			this.itemNewFriendFamily = new System.Windows.Forms.MenuItem();
 			this.itemModifyFriendFamily = new System.Windows.Forms.MenuItem();
 			this.itemDeleteFriendFamily = new System.Windows.Forms.MenuItem();
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
-			this.menuItem3 = new System.Windows.Forms.MenuItem();
+			this.itemExitSeparator = new System.Windows.Forms.MenuItem();
+			this.itemExit = new System.Windows.Forms.MenuItem();
 			this.mnuShoppingCart = new System.Windows.Forms.MenuItem();
 			this.itemViewCart = new System.Windows.Forms.MenuItem();
-			this.menuItem4 = new System.Windows.Forms.MenuItem();
-			this.menuItem5 = new System.Windows.Forms.MenuItem();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.mnuSearch = new System.Windows.Forms.MenuItem();
+			this.itemSearchOtherItems = new System.Windows.Forms.MenuItem();
+			this.itemSearchSeparator = new System.Windows.Forms.MenuItem();
 			this.menuItemOtherStores = new System.Windows.Forms.MenuItem();
-			this.menuItem6 = new System.Windows.Forms.MenuItem();
-			this.menuItem7 = new System.Windows.Forms.MenuItem();
-			this.menuItem8 = new System.Windows.Forms.MenuItem();
+			this.mnuHelp = new System.Windows.Forms.MenuItem();
+			this.itemChangeSettings = new System.Windows.Forms.MenuItem();
+			this.itemAbout = new System.Windows.Forms.MenuItem();
 			this.SuspendLayout();
 			// 
 			// mainMenu1
@@ -502,9 +498,9 @@ namespace CleanUI{
 																					  this.menuItemBrowse,
 																					  this.mnuFriendsFamily,
 																					  this.mnuShoppingCart,
-																					  this.menuItem4,
+																					  this.mnuSearch,
 																					  this.menuItemOtherStores,
-																					  this.menuItem6});
+																					  this.mnuHelp});
 			// 
 			// menuItemBrowse
 			// 
@@ -519,8 +515,8 @@ namespace CleanUI{
 																							 this.itemNewFriendFamily,
 																							 this.itemModifyFriendFamily,
 																							 this.itemDeleteFriendFamily,
-																							 this.menuItem2,
-																							 this.menuItem3});
+																							 this.itemExitSeparator,
+																							 this.itemExit});
 			this.mnuFriendsFamily.Text = "&Friends and Family";
 			// 
 			// itemSeparator
@@ -546,16 +542,16 @@ namespace CleanUI{
 			this.itemDeleteFriendFamily.Text = "Delete Profile...";
 			this.itemDeleteFriendFamily.Click += new System.EventHandler(this.itemDeleteFriendFamily_Click);
 			// 
-			// menuItem2
+			// itemExitSeparator
 			// 
-			this.menuItem2.Index = 4;
-			this.menuItem2.Text = "-";
+			this.itemExitSeparator.Index = 4;
+			this.itemExitSeparator.Text = "-";
 			// 
-			// menuItem3
+			// itemExit
 			// 
-			this.menuItem3.Index = 5;
-			this.menuItem3.Text = "E&xit";
-			this.menuItem3.Click += new System.EventHandler(this.menuItem3_Click);
+			this.itemExit.Index = 5;
+			this.itemExit.Text = "E&xit";
+			this.itemExit.Click += new System.EventHandler(this.itemExit_Click);
 			// 
 			// mnuShoppingCart
 			// 
@@ -570,50 +566,50 @@ namespace CleanUI{
 			this.itemViewCart.Text = "View Cart...";
 			this.itemViewCart.Click += new System.EventHandler(this.itemViewCart_Click);
 			// 
-			// menuItem4
+			// mnuSearch
 			// 
-			this.menuItem4.Index = 3;
-			this.menuItem4.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.menuItem5,
-																					  this.menuItem1});
-			this.menuItem4.Text = "&Search";
-			this.menuItem4.Popup += new System.EventHandler(this.menuItem4_Popup);
+			this.mnuSearch.Index = 3;
+			this.mnuSearch.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																					  this.itemSearchOtherItems,
+																					  this.itemSearchSeparator});
+			this.mnuSearch.Text = "&Search";
+			this.mnuSearch.Popup += new System.EventHandler(this.mnuSearch_Popup);
 			// 
-			// menuItem5
+			// itemSearchOtherItems
 			// 
-			this.menuItem5.Index = 0;
-			this.menuItem5.Text = "Search for other items...";
-			this.menuItem5.Click += new System.EventHandler(this.menuItem5_Click);
+			this.itemSearchOtherItems.Index = 0;
+			this.itemSearchOtherItems.Text = "Search for other items...";
+			this.itemSearchOtherItems.Click += new System.EventHandler(this.itemSearchOtherItems_Click);
 			// 
-			// menuItem1
+			// itemSearchSeparator
 			// 
-			this.menuItem1.Index = 1;
-			this.menuItem1.Text = "-";
+			this.itemSearchSeparator.Index = 1;
+			this.itemSearchSeparator.Text = "-";
 			// 
 			// menuItemOtherStores
 			// 
 			this.menuItemOtherStores.Index = 4;
 			this.menuItemOtherStores.Text = "&Other Stores";
 			// 
-			// menuItem6
+			// mnuHelp
 			// 
-			this.menuItem6.Index = 5;
-			this.menuItem6.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-																					  this.menuItem7,
-																					  this.menuItem8});
-			this.menuItem6.Text = "&Help";
+			this.mnuHelp.Index = 5;
+			this.mnuHelp.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+																					  this.itemChangeSettings,
+																					  this.itemAbout});
+			this.mnuHelp.Text = "&Help";
 			// 
-			// menuItem7
+			// itemChangeSettings
 			// 
-			this.menuItem7.Index = 0;
-			this.menuItem7.Text = "Change Settings...";
-			this.menuItem7.Click += new System.EventHandler(this.menuItem7_Click);
+			this.itemChangeSettings.Index = 0;
+			this.itemChangeSettings.Text = "Change Settings...";
+			this.itemChangeSettings.Click += new System.EventHandler(this.itemChangeSettings_Click);
 			// 
-			// menuItem8
+			// itemAbout
 			// 
-			this.menuItem8.Index = 1;
-			this.menuItem8.Text = "About Shopping Assistant";
-			this.menuItem8.Click += new System.EventHandler(this.menuItem8_Click);
+			this.itemAbout.Index = 1;
+			this.itemAbout.Text = "About Shopping Assistant";
+			this.itemAbout.Click += new System.EventHandler(this.itemAbout_Click);
 			// 
 			// MainScreen
 			// 
@@ -742,7 +738,7 @@ namespace CleanUI{
 			Cursor.Current = Cursors.Default;
 		}
 
-		private void menuItem3_Click(object sender, EventArgs e){
+		private void itemExit_Click(object sender, EventArgs e){
 			// Close ends this form. Application.Exit then closes every other open form, such as
 			// cart and dialog windows, and stops the message loop.
 			this.Close();
@@ -756,7 +752,7 @@ namespace CleanUI{
 		/// Opens a non-modal search dialog. Its searches take the same path as detail-view
 		/// searches, so they also enter the history.
 		/// </summary>
-		private void menuItem5_Click(object sender, EventArgs e){
+		private void itemSearchOtherItems_Click(object sender, EventArgs e){
 			Cursor.Current = Cursors.WaitCursor;
 			SearchDialog sd = new SearchDialog();
 			sd.SearchItemClicked += new SearchHandler(this.currentProduct_SearchItemClicked);
@@ -765,7 +761,7 @@ namespace CleanUI{
 			Cursor.Current = Cursors.Default;
 		}
 
-		private void menuItem6_Click(object sender, EventArgs e){
+		private void helpFile_Click(object sender, EventArgs e){
 			Cursor.Current = Cursors.WaitCursor;
 			try{
 				Process p = new Process();
@@ -794,7 +790,7 @@ namespace CleanUI{
 			// child is added to it.
 			bmi.SearchIndex = parentItem.SearchIndex;
 			// Select fills the entry's children on first hover, and Click runs the browse.
-			bmi.Select += new EventHandler(this.tmp_Select);
+			bmi.Select += new EventHandler(this.browseItem_Select);
 			bmi.Click += new EventHandler(this.browseItem_Click);
 			// A child whose id equals its parent's is left out of the menu but still gets both map
 			// entries below.
@@ -2516,7 +2512,7 @@ namespace CleanUI{
 			// Set up BCD (information needed for Turbo Back Option...
 			BrowseNodeItem bni = new BrowseNodeItem();
 			// The description is the menu caption, in its translated form.
-			bni.BrowseNodeDescription = ((MenuItem)sender).Text;
+			bni.BrowseNodeDescription = itemClicked.Text;
 			
 			// Each entry carries its own id, set by AddBrowseItem, so two entries with the same
 			// caption under one parent still browse their own nodes. Example: in the US table,
@@ -2583,7 +2579,6 @@ namespace CleanUI{
 			Cursor.Current = Cursors.WaitCursor;
 			this.Controls.Remove(this.currentProduct);
 			this.currentProduct.Dispose();
-			this.currentProduct = null;
 			this.currentProduct = new DetailedProductDisplay(currentProfile, item);
 			// MainBCD was stored when the first detail view opened. This handler is wired only on
 			// detail views, so that step has always happened before it runs.
@@ -2609,7 +2604,7 @@ namespace CleanUI{
 		/// Fills a category entry's children on hover. An entry that still has no children after a
 		/// fetch, because the fetch failed or returned none, fetches again on every hover.
 		/// </summary>
-		private void tmp_Select(object sender, EventArgs e){		
+		private void browseItem_Select(object sender, EventArgs e){		
 			BrowseMenuItem bmi = (BrowseMenuItem)sender;
 			if(bmi.MenuItems.Count == 0){
 				this.PopulateBrowseMenuItem(bmi.CategoryID,bmi,bmi.Depth+1);
@@ -2653,7 +2648,7 @@ namespace CleanUI{
 		/// Opens a store link in the registered browser. The menu text is the storeList key, and
 		/// the link is passed as the only argument.
 		/// </summary>
-		private void tmp_Click(object sender, EventArgs e){
+		private void store_Click(object sender, EventArgs e){
 			Cursor.Current = Cursors.WaitCursor;
 			string storeName = ((MenuItem)sender).Text;
 			string storeLink = (string)this.storeList[storeName];
@@ -2677,25 +2672,25 @@ namespace CleanUI{
 		/// Rebuilds the Search menu each time it opens: the fixed search entry first, a separator
 		/// only when there is history, then the stored searches oldest first.
 		/// </summary>
-		private void menuItem4_Popup(object sender, System.EventArgs e){
-			this.menuItem4.MenuItems.Clear();
-			this.menuItem4.MenuItems.Add(this.menuItem5);
+		private void mnuSearch_Popup(object sender, System.EventArgs e){
+			this.mnuSearch.MenuItems.Clear();
+			this.mnuSearch.MenuItems.Add(this.itemSearchOtherItems);
 			if(this.searchHistoryQueue.Count>0){
-				this.menuItem4.MenuItems.Add(this.menuItem1);
+				this.mnuSearch.MenuItems.Add(this.itemSearchSeparator);
 			}
 			foreach(SearchHistoryItem item in this.searchHistoryQueue){
-				this.menuItem4.MenuItems.Add(item);
+				this.mnuSearch.MenuItems.Add(item);
 			}
 		}
 
-		private void menuItem8_Click(object sender, System.EventArgs e){
+		private void itemAbout_Click(object sender, System.EventArgs e){
 			Cursor.Current=Cursors.WaitCursor;
 			AboutDialog ad = new AboutDialog();
 			ad.Show();
 			Cursor.Current=Cursors.Default;
 		}
 
-		private void menuItem7_Click(object sender, System.EventArgs e){
+		private void itemChangeSettings_Click(object sender, System.EventArgs e){
 			Cursor.Current = Cursors.WaitCursor;			
 			ChangeSettingsDialog csd = new ChangeSettingsDialog();
 			csd.Show();
