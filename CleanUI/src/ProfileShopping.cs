@@ -141,7 +141,7 @@ namespace CleanUI
 			SetupComboBox();
 			this.currentProfile = currentProfile;
 			// The first category display starts 5 pixels from the top of the panel.
-			int currtop = this.DisplaySearchItems(5);
+			this.DisplaySearchItems(5);
 		}
 
 
@@ -160,12 +160,10 @@ namespace CleanUI
 		private void SetupComboBox()
 		{
 			comboBox1.Items.Clear();
-			SearchIndex C;
 			SearchIndex[] s = Communicator.getInstance().SearchIndices;
 			for(int i = 0; i < s.Length; ++i)
 			{
-				C = s[i];
-				comboBox1.Items.Add(C);
+				comboBox1.Items.Add(s[i]);
 			}
 			// Select the first entry before the handler is attached, so the initial selection
 			// starts no search. This throws if there are no search indices.
@@ -191,8 +189,6 @@ namespace CleanUI
 			lblNext.Visible = false;
 			lblPrev.Visible = false;
 			lblCurrentSearch.Text = "";
-
-			int selected = this.comboBox1.SelectedIndex;
 
 			Control c		= sender as Control;
 			currentKeyword	= c.Text;
@@ -811,8 +807,6 @@ namespace CleanUI
 			lblNext.Visible = false;
 			lblPrev.Visible = false;
 			lblCurrentSearch.Text = "";
-
-			int selected = this.comboBox1.SelectedIndex;
 
 			ExecuteBrowse(bni, 1);
 			this.ResumeLayout();

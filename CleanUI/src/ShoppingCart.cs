@@ -22,7 +22,6 @@ namespace CleanUI
 			// touched.
 			if(!initiated||scInstance.CartID.Length==0)
 			{
-				scInstance=null;
 				scInstance = new ShoppingCart();
 				initiated = true;
 			}
@@ -126,8 +125,7 @@ namespace CleanUI
 				Communicator com = Communicator.getInstance();
 				try
 				{
-					string strReturn="";
-					strReturn = com.CreateCart(amazonItem);
+					string strReturn = com.CreateCart(amazonItem);
 					XmlDocument xdReturn = new XmlDocument();
 					xdReturn.LoadXml(strReturn);
 					CartID  = xdReturn.GetElementsByTagName("CartId").Item(0).InnerText;					

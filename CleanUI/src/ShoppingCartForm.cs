@@ -318,13 +318,13 @@ namespace CleanUI
 		/// </summary>
 		private void btnCheckOut_Click(object sender, System.EventArgs e)
 		{
-			System.Diagnostics.Process PROCESS = new System.Diagnostics.Process();
-			PROCESS.StartInfo.FileName = getDefaultBrowser();
+			System.Diagnostics.Process process = new System.Diagnostics.Process();
+			process.StartInfo.FileName = getDefaultBrowser();
 			// The URL is passed as one quoted argument. Embedded quotes become %22 so they cannot
 			// end it early, and null becomes an empty string.
-			PROCESS.StartInfo.Arguments = "\"" + (i_purchaseURL ?? "").Replace("\"", "%22") + "\"";
-			PROCESS.Start();			
-			PROCESS.Dispose();
+			process.StartInfo.Arguments = "\"" + (i_purchaseURL ?? "").Replace("\"", "%22") + "\"";
+			process.Start();			
+			process.Dispose();
 			// The browser is started before the saved IDs are cleared; the remote cart itself is
 			// not contacted.
 			ShoppingCart.getShoppingCart().ProcessCheckout();

@@ -116,13 +116,12 @@ namespace CleanUI
 
 		private string GetShortTitle(string title)
 		{
-			string seperator = ":(";
-            char[] seperatorAsCharArray = seperator.ToCharArray();
-            string[] splitString = null;
+			string separator = ":(";
+            char[] separatorAsCharArray = separator.ToCharArray();
 
             // Cuts at the first ':' or '(': "Widget: Deluxe (Blue)" gives "Widget", and a title
             // starting with either character gives an empty string.
-            splitString = title.Split(seperatorAsCharArray);
+            string[] splitString = title.Split(separatorAsCharArray);
 
             return splitString[0];
 		}

@@ -193,9 +193,6 @@ namespace Utilities
 		/// reply cannot pull in external content.
 		/// </summary>
 		public static AmazonItem CreateAmazonItem(string ASIN) {
-			AmazonItem ai = new AmazonItem();
-			ai.Asin = ASIN;
-			
 			string xmlResponse = Utilities.Communicator.getInstance().ExecuteLookup(
 					ASIN);
 			
@@ -250,8 +247,6 @@ namespace Utilities
 			
 			XmlNode xmlnodes = xd.GetElementsByTagName("ItemAttributes").Item(0);
 			if (xmlnodes != null) {
-				string attrib = "";
-				
 				foreach (XmlNode xnode in xmlnodes.ChildNodes) {
 					if (xnode.Name == "ProductGroup") {
 						ai.ProductGroup = xnode.InnerText;
@@ -349,12 +344,10 @@ namespace Utilities
 		}
 		
 		public static AmazonItem CreateAmazonItem(XmlNode xmlnode) {
-			AmazonItem ai = new AmazonItem();
-			
 			XmlDocument xd = new XmlDocument();
 	       	xd.LoadXml(xmlnode.OuterXml);
 			
-			return CreateAmazonItem(xd);;
+			return CreateAmazonItem(xd);
 		}
 		
 		public double Rating{
@@ -406,8 +399,7 @@ namespace Utilities
 			get {
 				string delim = ":(";
 				char[] splitter = delim.ToCharArray();
-				string[] words = null;
-				words = i_Title.Split(splitter);
+				string[] words = i_Title.Split(splitter);
 				return words[0];
 			}
 		}
