@@ -614,7 +614,7 @@ namespace CleanUI{
 			// MainScreen
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(7, 16);
-			this.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(60)), ((System.Byte)(165)));
+			this.BackColor = ColorFactory.Color2;
 			this.ClientSize = new System.Drawing.Size(671, 482);
 			this.Font = new System.Drawing.Font("Trebuchet MS", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
 			this.Menu = this.mainMenu1;

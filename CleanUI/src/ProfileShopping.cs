@@ -468,7 +468,7 @@ namespace CleanUI
 			// pnlSearchDisplay
 			// 
 			this.pnlSearchDisplay.AutoScroll = true;
-			this.pnlSearchDisplay.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(142)), ((System.Byte)(182)), ((System.Byte)(217)));
+			this.pnlSearchDisplay.BackColor = ColorFactory.Color15;
 			this.pnlSearchDisplay.Dock = System.Windows.Forms.DockStyle.Left;
 			this.pnlSearchDisplay.ForeColor = System.Drawing.Color.White;
 			this.pnlSearchDisplay.Location = new System.Drawing.Point(5, 5);
@@ -479,7 +479,7 @@ namespace CleanUI
 			// 
 			// pnlListNavigation
 			// 
-			this.pnlListNavigation.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(183)), ((System.Byte)(211)), ((System.Byte)(252)));
+			this.pnlListNavigation.BackColor = ColorFactory.Color4;
 			this.pnlListNavigation.Controls.Add(this.lblPageNumber);
 			this.pnlListNavigation.Controls.Add(this.comboBox1);
 			this.pnlListNavigation.Controls.Add(this.lblPrev);
@@ -586,7 +586,7 @@ namespace CleanUI
 			// pnlItemList
 			// 
 			this.pnlItemList.AutoScroll = true;
-			this.pnlItemList.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(210)), ((System.Byte)(236)), ((System.Byte)(255)));
+			this.pnlItemList.BackColor = ColorFactory.Color1;
 			this.pnlItemList.Controls.Add(this.lblNoResults);
 			this.pnlItemList.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.pnlItemList.Location = new System.Drawing.Point(200, 64);
@@ -609,7 +609,7 @@ namespace CleanUI
 			// 
 			// ProfileShopping
 			// 
-			this.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(0)), ((System.Byte)(60)), ((System.Byte)(165)));
+			this.BackColor = ColorFactory.Color2;
 			this.Controls.Add(this.pnlItemList);
 			this.Controls.Add(this.pnlListNavigation);
 			this.Controls.Add(this.pnlSearchDisplay);
