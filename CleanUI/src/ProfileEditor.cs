@@ -538,7 +538,7 @@ namespace CleanUI {
             this.textBoxEmail.Text  = "";
         }
 
-        private void button1_Click(object sender, System.EventArgs e) {
+        private void listStoredFiles_Click(object sender, System.EventArgs e) {
             // Shows one message box for each file in the preference manager's isolated storage.
             IsolatedStorageFile isFile=Utilities.PreferenceManager.getPreferenceManager().IsolatedStorage ;
             string[] fileNames= isFile.GetFileNames("*");

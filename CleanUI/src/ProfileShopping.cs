@@ -824,7 +824,7 @@ namespace CleanUI
 
 		#endregion
 
-		private void button1_Click(object sender, System.EventArgs e)
+		private void autoDownload_Click(object sender, System.EventArgs e)
 		{
 			int NumResults = 0;
 			// Turn auto-downloading on.
